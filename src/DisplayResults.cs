@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public partial class DisplayResults : MonoBehaviour
 {
+    Text Output;
     
     void Start()
     {

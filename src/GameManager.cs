@@ -7,6 +7,8 @@ public partial class GameManager : MonoBehaviour
 
 
     public static int TurnsLeft = 3;
+    int CompareTurns;
+    public GameObject PlayerBall;
     public string WinLose = "";
 
     

@@ -5,6 +5,9 @@ public partial class PlayerScript : MonoBehaviour
 {
     Rigidbody2D rb;
     Vector2 InitialPos;
+    bool HasShot;
+    Vector2 DirectionPulled;
+    float DistancePulled;
 
     // Start is called before the first frame update
     void Start()

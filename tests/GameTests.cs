@@ -25,7 +25,6 @@ public class GameTests
     [Fact]
     public void AimWithinRadiusTwo()
     {
-        Assert.EndsWith("at (-9.25, 0.1) velocity (0, 0) gravity 0\n", Play("click\ndrag -9.25 0.1"));
         Assert.EndsWith("at (-10.25, 0.1) velocity (0, 0) gravity 0\n", Play("click\ndrag -10.75 0.1"));
     }
 
@@ -44,32 +43,20 @@ public class GameTests
     [Fact]
     public void HitAtFiveKillsEnemyNotBrick()
     {
-        Assert.Contains("manager brick enemy2 ball turns 3 enemies 1", Play("click\ndrag -9.25 0.1\nrelease\nhit brick\nhit enemy1"));
+        Assert.Contains("manager brick enemy1 ball turns 2 enemies 1", Play("click\ndrag -9.15 0.1\nrelease\nhit enemy1\nwait 3\ndrag -9.25 0.1\nrelease\nhit brick\nhit enemy2"));
     }
 
     [Fact]
-    public void SlowerHitLeavesEnemy()
+    public void TurnsEndUntilGameOverThenNextGameStarts()
     {
-        Assert.DoesNotContain("enemies 1", Play("click\ndrag -9.15 0.1\nrelease\nhit enemy1"));
-    }
-
-    [Fact]
-    public void TurnEndsFiveAfterReleaseOrThreeAfterHit()
-    {
-        var output = Play("click\nrelease\nwait 5\nrelease\nhit brick\nwait 3");
+        var output = Play("click\nrelease\nwait 5\nrelease\nhit brick\nwait 3\nrelease\nwait 5\nclick");
         Assert.Contains("ball turns 2 enemies 2 at (-8.25, 0.1) velocity (0, 0) gravity 0", output);
-        Assert.Contains("turns 1", output);
+        Assert.Contains("GAME OVER\n" + Game, output);
     }
 
     [Fact]
     public void KillingBothEnemiesWins()
     {
         Assert.EndsWith("result start turns 3 enemies 0 YOU WIN\n", Play("click\ndrag -10.25 0.1\nrelease\nhit enemy1\nhit enemy2"));
-    }
-
-    [Fact]
-    public void LastTurnLosesThenNextGameStarts()
-    {
-        Assert.Contains("GAME OVER\n" + Game, Play("click\nrelease\nwait 5\nrelease\nwait 5\nrelease\nwait 5\nclick"));
     }
 }

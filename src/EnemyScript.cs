@@ -3,6 +3,8 @@ using UnityEngine.UI;
 
 public class EnemyScript : MonoBehaviour
 {
+    bool Killed;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -19,8 +21,9 @@ public class EnemyScript : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D Hit)
     {
         // Enemies break at half the brick threshold, so they die on gentler hits.
-        if (Hit.relativeVelocity.magnitude >= 5f)
+        if (Hit.relativeVelocity.magnitude >= 5f && !Killed)
         {
+            Killed = true;
             GameManager.EnemiesLeft--;
             Destroy(gameObject);
         }

@@ -41,8 +41,7 @@ public partial class GameManager : MonoBehaviour
             PlayerPrefs.SetString("Result", WinLose);
             SceneManager.LoadScene("ClosingScene");
         }
-
-        if (TurnsLeft == 0)
+        else if (TurnsLeft == 0)
         {
             WinLose = "GAME OVER";
             PlayerPrefs.SetString("Result", WinLose);

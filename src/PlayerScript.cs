@@ -41,6 +41,10 @@ public partial class PlayerScript : MonoBehaviour
 
     private void OnMouseUp()
     {
+        if (HasShot)
+        {
+            return;
+        }
         HasShot = true;
         // Launch points opposite the pull at five times its length; a full pull of 2 gives speed
         // 10.

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class GameTests
@@ -44,6 +45,10 @@ public class GameTests
     public void HitAtFiveKillsEnemyNotBrick()
     {
         Assert.Contains("manager brick enemy1 ball turns 2 enemies 1", Play("click\ndrag -9.15 0.1\nrelease\nhit enemy1\nwait 3\ndrag -9.25 0.1\nrelease\nhit brick\nhit enemy2"));
+        var hit = new Collision2D { relativeVelocity = new(5, 0) };
+        GameObject.scene[2].SendMessage("OnCollisionEnter2D", hit);
+        GameObject.scene[2].SendMessage("OnCollisionEnter2D", hit);
+        Assert.Equal(0, GameManager.EnemiesLeft);
     }
 
     [Fact]

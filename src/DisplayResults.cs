@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class DisplayResults : MonoBehaviour
+public class DisplayResults : MonoBehaviour
 {
     Text Output;
     

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class PlayerScript : MonoBehaviour
+public class PlayerScript : MonoBehaviour
 {
     Rigidbody2D rb;
     Vector2 InitialPos;

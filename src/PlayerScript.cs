@@ -49,7 +49,7 @@ public class PlayerScript : MonoBehaviour
         // Launch points opposite the pull at five times its length; a full pull of 2 gives speed
         // 10.
         Vector2 Launch = -5 * (DirectionPulled.normalized * DistancePulled);
-        rb.velocity = new Vector2(Launch.x, Launch.y);
+        rb.velocity = Launch;
         rb.gravityScale = 1;
         Invoke("EndTurn", 5.0f);
     }

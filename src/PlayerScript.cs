@@ -57,7 +57,7 @@ public class PlayerScript : MonoBehaviour
     /// <summary>
     /// Every collision schedules another EndTurn three seconds later.
     /// </summary>
-    private void OnCollisionEnter2D(Collision2D FirstCol)
+    private void OnCollisionEnter2D(Collision2D Hit)
     {
         Invoke("EndTurn", 3.0f);
     }
